@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class ARScene : MonoBehaviour
+{
+    public void BackTOMenu()
+    {
+        SceneManager.LoadScene("Menu");
+    }
+}

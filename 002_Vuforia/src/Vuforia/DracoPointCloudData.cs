@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Vuforia
+{
+    internal class DracoPointCloudData
+    {
+        internal Vector3[] vertices;
+        internal DracoPointCloudColor[] colors;
+        internal Vector3[] normals;
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+using UnityEngine.Events;
+
+namespace Vuforia
+{
+    public class MidAirPositionerBehaviour : MonoBehaviour
+    {
+        [Serializable]
+        public class AnchorPositionConfirmedEvent : UnityEvent<Transform>
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Vuforia
+{
+    public interface Prop : SmartTerrainTrackable, Trackable
+    {
+        OrientedBoundingBox3D BoundingBox { get; }
+    }
+}

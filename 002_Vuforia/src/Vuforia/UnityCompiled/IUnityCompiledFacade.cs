@@ -1,0 +1,7 @@
+namespace Vuforia.UnityCompiled
+{
+    public interface IUnityCompiledFacade
+    {
+        IUnityRenderPipeline UnityRenderPipeline { get; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Vuforia.EditorClasses
+{
+    class ReadDatabasesTask : VuforiaLifeCycleTask
+    {
+        public void Execute()
+        {
+            ConfigDataManager.Instance.DoRead();
+        }
+    }
+}

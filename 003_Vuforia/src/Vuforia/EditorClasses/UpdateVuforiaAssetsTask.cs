@@ -1,0 +1,10 @@
+namespace Vuforia.EditorClasses
+{
+    class UpdateVuforiaAssetsTask : VuforiaLifeCycleTask
+    {
+        public void Execute()
+        {
+            VuforiaUtilities.VuforiaAssetImporter.UpdateAssets(new NullSerializableCallback());
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace PRIDALIN
+{
+    public enum TTMethod
+    {
+        GET = 0,
+        POST = 1,
+    }
+}

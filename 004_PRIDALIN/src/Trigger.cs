@@ -1,0 +1,5 @@
+public enum Trigger
+{
+    Hidden = 0,
+    Animation = 1,
+}
