@@ -65,12 +65,13 @@ namespace PRIDALIN
                     networkService.PerformAuthorizedSignedRequest(mono, URL, uid,
                         body,
                         requestHeaders,
-                        HandleProduct, TTMethod.GET, false));
+                        json => HandleProduct(json, completion), TTMethod.GET, false));
         }
 
-        private void HandleProduct(string json)
+        private void HandleProduct(string json, Action completion)
         {
-            
+            UnityEngine.Debug.Log("TTSDKPRoductService - HandleProduct - product: " + json);
+            completion();
         }
     }
 

@@ -1,0 +1,113 @@
+// Stand-in for Unity's UnityEngine.Networking namespace: Unity can't run here.
+// UnityWebRequest does real HTTP through System.Net.Http.
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace UnityEngine.Networking
+{
+    public class UploadHandler
+    {
+        internal byte[] data;
+    }
+
+    public class UploadHandlerRaw : UploadHandler
+    {
+        public UploadHandlerRaw(byte[] data)
+        {
+            this.data = data;
+        }
+    }
+
+    public class DownloadHandler
+    {
+        public string text { get; internal set; } = string.Empty;
+    }
+
+    public class DownloadHandlerBuffer : DownloadHandler
+    {
+    }
+
+    public class UnityWebRequestAsyncOperation : AsyncOperation
+    {
+    }
+
+    public class UnityWebRequest : IDisposable
+    {
+        public enum Result
+        {
+            InProgress,
+            Success,
+            ConnectionError,
+            ProtocolError,
+        }
+
+        private static readonly HttpClient client = new HttpClient();
+        private readonly Dictionary<string, string> headers = new Dictionary<string, string>();
+
+        public string url { get; set; }
+        public string method { get; set; }
+        public DownloadHandler downloadHandler { get; set; }
+        public UploadHandler uploadHandler { get; set; }
+        public long responseCode { get; private set; }
+        public Result result { get; private set; }
+        public string error { get; private set; }
+
+        public UnityWebRequest(string url, string method, DownloadHandler downloadHandler, UploadHandler uploadHandler)
+        {
+            this.url = url;
+            this.method = method;
+            this.downloadHandler = downloadHandler;
+            this.uploadHandler = uploadHandler;
+        }
+
+        public void SetRequestHeader(string name, string value)
+        {
+            headers[name] = value;
+        }
+
+        public UnityWebRequestAsyncOperation SendWebRequest()
+        {
+            return new UnityWebRequestAsyncOperation { task = Send() };
+        }
+
+        private async Task Send()
+        {
+            result = Result.InProgress;
+            using var message = new HttpRequestMessage(new HttpMethod(method), url);
+            if (uploadHandler != null)
+            {
+                message.Content = new ByteArrayContent(uploadHandler.data);
+            }
+            foreach (var header in headers)
+            {
+                if (!message.Headers.TryAddWithoutValidation(header.Key, header.Value))
+                {
+                    message.Content?.Headers.TryAddWithoutValidation(header.Key, header.Value);
+                }
+            }
+            try
+            {
+                using var response = await client.SendAsync(message);
+                responseCode = (long)response.StatusCode;
+                var text = await response.Content.ReadAsStringAsync();
+                if (downloadHandler != null)
+                {
+                    downloadHandler.text = text;
+                }
+                result = response.IsSuccessStatusCode ? Result.Success : Result.ProtocolError;
+                error = response.IsSuccessStatusCode ? null : "HTTP/1.1 " + responseCode + " " + response.ReasonPhrase;
+            }
+            catch (HttpRequestException exception)
+            {
+                result = Result.ConnectionError;
+                error = exception.Message;
+            }
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
