@@ -37,7 +37,6 @@ namespace UnityEngine.Networking
     {
         public enum Result
         {
-            InProgress,
             Success,
             ConnectionError,
             ProtocolError,
@@ -46,11 +45,10 @@ namespace UnityEngine.Networking
         private static readonly HttpClient client = new HttpClient();
         private readonly Dictionary<string, string> headers = new Dictionary<string, string>();
 
-        public string url { get; set; }
-        public string method { get; set; }
-        public DownloadHandler downloadHandler { get; set; }
-        public UploadHandler uploadHandler { get; set; }
-        public long responseCode { get; private set; }
+        private readonly string url;
+        private readonly string method;
+        private readonly UploadHandler uploadHandler;
+        public DownloadHandler downloadHandler { get; }
         public Result result { get; private set; }
         public string error { get; private set; }
 
@@ -74,7 +72,6 @@ namespace UnityEngine.Networking
 
         private async Task Send()
         {
-            result = Result.InProgress;
             using var message = new HttpRequestMessage(new HttpMethod(method), url);
             if (uploadHandler != null)
             {
@@ -90,14 +87,13 @@ namespace UnityEngine.Networking
             try
             {
                 using var response = await client.SendAsync(message);
-                responseCode = (long)response.StatusCode;
                 var text = await response.Content.ReadAsStringAsync();
                 if (downloadHandler != null)
                 {
                     downloadHandler.text = text;
                 }
                 result = response.IsSuccessStatusCode ? Result.Success : Result.ProtocolError;
-                error = response.IsSuccessStatusCode ? null : "HTTP/1.1 " + responseCode + " " + response.ReasonPhrase;
+                error = response.IsSuccessStatusCode ? null : "HTTP/1.1 " + (int)response.StatusCode + " " + response.ReasonPhrase;
             }
             catch (HttpRequestException exception)
             {

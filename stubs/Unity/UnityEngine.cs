@@ -46,11 +46,7 @@ namespace UnityEngine
             {
                 if (routine.Current is AsyncOperation operation)
                 {
-                    operation.task?.Wait();
-                }
-                else if (routine.Current is IEnumerator nested)
-                {
-                    StartCoroutine(nested);
+                    operation.task.Wait();
                 }
             }
             return new Coroutine();
@@ -59,13 +55,9 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
-        private readonly List<Component> components = new List<Component>();
-
         public T AddComponent<T>() where T : Component, new()
         {
-            var component = new T();
-            components.Add(component);
-            return component;
+            return new T();
         }
     }
 
