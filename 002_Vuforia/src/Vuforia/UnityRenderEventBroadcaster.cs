@@ -31,10 +31,10 @@ namespace Vuforia
         public event Action PreRenderEvent;
         public event Action PostRenderEvent;
 
-        readonly UnityRuntimeCompiled.IUnityRenderPipeline mRenderPipeline;
+        readonly UnityCompiled.IUnityRenderPipeline mRenderPipeline;
         RenderEventBehaviour mRenderEventBehaviour;
 
-        public UnityRenderEventBroadcaster(UnityRuntimeCompiled.IUnityRenderPipeline renderPipeline)
+        public UnityRenderEventBroadcaster(UnityCompiled.IUnityRenderPipeline renderPipeline)
         {
             mRenderPipeline = renderPipeline;
             RegisterScriptableRenderPipeline();

@@ -1,7 +1,7 @@
 using System;
 using UnityEditor;
 using UnityEngine;
-using VuforiaUtilities;
+using static Vuforia.EditorClasses.VuforiaUtilities;
 
 namespace Vuforia.EditorClasses
 {

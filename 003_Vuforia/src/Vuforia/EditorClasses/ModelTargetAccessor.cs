@@ -22,7 +22,7 @@ namespace Vuforia.EditorClasses
                     ConfigDataManager.Instance.GetConfigData(mSerializedObject.GetDataSetName()).
                         GetModelTarget(mSerializedObject.TrackableName, out modelTarget);
                 }
-                else if (mSerializedObject.ModelTargetType != VuforiaModelTargetType.PREDEFINED)
+                else if (mSerializedObject.ModelTargetType != ModelTargetType.PREDEFINED)
                 {
                     modelTarget = VuforiaUtilities.CreateEmptyModelTarget();
                 }
@@ -49,7 +49,7 @@ namespace Vuforia.EditorClasses
                     ConfigDataManager.Instance.GetConfigData(mSerializedObject.GetDataSetName()).
                         GetModelTarget(mSerializedObject.TrackableName, out modelTarget);
                 }
-                else if (mSerializedObject.ModelTargetType != VuforiaModelTargetType.PREDEFINED)
+                else if (mSerializedObject.ModelTargetType != ModelTargetType.PREDEFINED)
                 {
                     modelTarget = VuforiaUtilities.CreateEmptyModelTarget();
                 }

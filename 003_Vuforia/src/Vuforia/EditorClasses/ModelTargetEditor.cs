@@ -138,7 +138,7 @@ namespace Vuforia.EditorClasses
                 UpdateBoundingBox(serializedObject, mtConfig.bboxMin, mtConfig.bboxMax);
                 UpdatePreviewImage(serializedObject, mtConfig);
 
-                if (serializedObject.ModelTargetType != ModelTargetType.USER_DEFINED)
+                if (serializedObject.ModelTargetType != ModelTargetType.TEMPLATE)
                 {
                     UpdateModelPreviewAndGuideViewControls(serializedObject, mtConfig.targetID);
                 }
@@ -206,7 +206,7 @@ namespace Vuforia.EditorClasses
                     var modelTargetTypeValues = new[]
                     {
                         ModelTargetType.PREDEFINED,
-                        ModelTargetType.USER_DEFINED
+                        ModelTargetType.TEMPLATE
                     };
 
                     mSerializedObject.ModelTargetType = modelTargetTypeValues[

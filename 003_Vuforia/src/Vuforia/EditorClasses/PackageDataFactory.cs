@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
-using VuforiaUtilities;
+using static Vuforia.EditorClasses.VuforiaUtilities;
 
 namespace Vuforia.EditorClasses
 {

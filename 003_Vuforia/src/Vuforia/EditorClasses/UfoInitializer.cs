@@ -23,7 +23,7 @@ namespace Vuforia.EditorClasses
         public static void UpdateUfoLicenses()
         {
             var vuforiaConfiguration = VuforiaConfigurationEditor.LoadConfigurationObject();
-            var ufoLicenseComm = new UfoLicenseCommunication(
+            var ufoLicenseComm = new HttpCommunication<UfoLicenseResponseDto>(
                 // This is the default Endpoint for UFO licenses
                 "https://accountmanager.example/v2/api/ufo",
                 // This is the API Key for UFO access
@@ -31,7 +31,7 @@ namespace Vuforia.EditorClasses
                 30000
             );
             var ufoLicenseManager = new UfoLicenseManager(
-                new MachineIdProvider(),
+                new HttpWebRequestFactory(new MachineIdProvider()),
                 ufoLicenseComm,
                 new LicenseDataProvider(new InstallationKeyStore(), vuforiaConfiguration),
                 new WorkerToMainScheduler()

@@ -6,6 +6,7 @@ namespace Vuforia.EditorClasses
         public string transaction_id;
         public string license_id;
         public string license_key;
+        public System.Exception Exception;
 
         public override string ToString()
         {
