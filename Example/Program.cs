@@ -3,9 +3,15 @@
 // script of the scene loaded at that moment. Two steps drive the PRIDALIN SDK on that script:
 //   register                                                       RegisterUserIfNeeded, then the UID
 //   product <identifier> <undefined|locked|unlocked> [latitude longitude]   GetProduct with that UID
-// When the buttons run out, the player closes, as its window would.
+//   add <component type>                                            adds the component (e.g. a Vuforia one) to a
+//                                                                  new GameObject in the loaded scene, then runs a frame
+// At start, after loading Menu, it runs the [RuntimeInitializeOnLoadMethod] methods. A frame sends Start once, then
+// Update, to the objects that `add` created. When the buttons run out, the player closes, as its window would.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
+using System.Reflection;
 using PRIDALIN;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -21,6 +27,14 @@ Application.quitting += () => quit = true;
 
 SceneManager.LoadScene("Menu");
 Console.WriteLine("Scene: " + SceneManager.GetActiveScene().name);
+var types = typeof(MenuScript).Assembly.GetTypes();
+foreach (var method in types.SelectMany(type => type.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+             .Where(method => method.GetCustomAttribute<RuntimeInitializeOnLoadMethodAttribute>() != null))
+{
+    method.Invoke(null, null);
+}
+var started = new List<GameObject>();
+var added = new List<GameObject>();
 var userService = new UserService();
 for (var i = 0; i < args.Length && !quit; i++)
 {
@@ -41,6 +55,20 @@ for (var i = 0; i < args.Length && !quit; i++)
         }
         new ProductService().GetProduct(script, userService.UID(), location, identifier, lockType,
             () => Console.WriteLine("Completion ran"));
+    }
+    else if (args[i] == "add")
+    {
+        var componentType = types.Single(type => type.Name == args[i + 1] && typeof(Component).IsAssignableFrom(type));
+        var gameObject = new GameObject(args[++i]);
+        gameObject.AddComponent(componentType);
+        added.Add(gameObject);
+        foreach (var newObject in added.Except(started).ToList())
+        {
+            newObject.SendMessage("Start");
+            started.Add(newObject);
+        }
+        added.ForEach(each => each.SendMessage("Update"));
+        Console.WriteLine($"Added {args[i]} in {SceneManager.GetActiveScene().name}; ran a frame");
     }
     else
     {

@@ -462,7 +462,8 @@ namespace UnityEngine
     {
         public static event Action quitting;
 
-        public static string dataPath => Environment.CurrentDirectory;
+        /// <summary>The project's Assets folder: the project is the current folder.</summary>
+        public static string dataPath => System.IO.Path.Combine(Environment.CurrentDirectory, "Assets");
         public static bool isEditor { get; set; }
         public static bool isPlaying { get; set; }
         public static string unityVersion => "2021.3.0f1";

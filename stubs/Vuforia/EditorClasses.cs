@@ -291,14 +291,11 @@ namespace Vuforia.EditorClasses
         }
     }
 
-    /// <summary>The EULA dialog: nobody is there to accept it, so it is declined.</summary>
+    /// <summary>The EULA dialog: it is shown, and nobody is there to answer it.</summary>
     static class EulaPopup
     {
-        public static void ShowPopup(Action onAccept, Action onDecline)
-        {
-            Debug.Log("Vuforia Developer Agreement: not accepted");
-            onDecline();
-        }
+        public static void ShowPopup(Action onAccept, Action onDecline) =>
+            Debug.Log("Vuforia Developer Agreement shown: waiting to be accepted or declined");
     }
 
     static class LicenseKeyUtility

@@ -94,7 +94,7 @@ namespace Vuforia
     public class ContentPositioningBehaviour : VuforiaMonoBehaviour
     {
         public AnchorBehaviour AnchorStage;
-        public bool DuplicateStage = true;
+        public bool DuplicateStage;
         public UnityEvent<Transform> OnContentPlaced = new UnityEvent<Transform>();
         [SerializeField] bool mDisplayAdvanced;
     }
@@ -102,7 +102,7 @@ namespace Vuforia
     public class PlaneFinderBehaviour : VuforiaMonoBehaviour
     {
         public GameObject PlaneIndicator;
-        public float Height = 1.4f;
+        public float Height;
         public UnityEvent<HitTestResult> OnInteractiveHitTest = new UnityEvent<HitTestResult>();
         public UnityEvent<HitTestResult> OnAutomaticHitTest = new UnityEvent<HitTestResult>();
         [SerializeField] bool mDisplayAdvanced;

@@ -10,5 +10,10 @@ namespace Vuforia
         public class AnchorPositionConfirmedEvent : UnityEvent<Transform>
         {
         }
+
+        public GameObject MidAirIndicator;
+        public float DistanceToCamera;
+        public AnchorPositionConfirmedEvent OnAnchorPositionConfirmed = new AnchorPositionConfirmedEvent();
+        [SerializeField] bool mDisplayAdvanced;
     }
 }
