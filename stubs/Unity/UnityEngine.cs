@@ -518,7 +518,8 @@ namespace UnityEngine
     {
         public static string ToJson(object obj) => JsonConvert.SerializeObject(obj);
 
-        public static T FromJson<T>(string json) => JsonConvert.DeserializeObject<T>(json);
+        /// <summary>Hands on to Newtonsoft.Json; empty text gives the default.</summary>
+        public static T FromJson<T>(string json) => string.IsNullOrWhiteSpace(json) ? default : JsonConvert.DeserializeObject<T>(json);
     }
 
     public sealed class GUILayoutOption
