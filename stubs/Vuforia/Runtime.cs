@@ -71,7 +71,7 @@ namespace Vuforia
         AUTOMATIC,
     }
 
-    public class AnchorBehaviour : VuforiaMonoBehaviour
+    public class AnchorBehaviour : TrackableBehaviour
     {
         [SerializeField] GameObject mPlaneReference;
         [SerializeField] GameObject mMidAirReference;
