@@ -472,7 +472,7 @@ namespace Vuforia.EditorClasses
         {
         }
 
-        public void ValidateAll() => Debug.Log("Video background configuration validated");
+        public void ValidateAll() => Debug.Log("Video background configuration: the stand-in holds no rules to check");
     }
 
     class VideoBackgroundDefaultProvider
@@ -485,7 +485,7 @@ namespace Vuforia.EditorClasses
         {
         }
 
-        public void MigrateAll() => Debug.Log("Video background configuration migrated");
+        public void MigrateAll() => Debug.Log("Video background configuration: the stand-in holds no migrations");
     }
 
     /// <summary>The configuration's serialized fields, edited in place.</summary>
