@@ -38,7 +38,7 @@ for (var i = 0; i < args.Length; i++)
     {
         case "vuforia":
             var enabled = args[++i] == "on";
-            foreach (var group in new[] { BuildTargetGroup.Android, BuildTargetGroup.iOS, BuildTargetGroup.WSA })
+            foreach (var group in VuforiaUtilities.GetVuforiaSupportedBuildTargetGroups())
             {
                 PlayerSettings.SetPlatformVuforiaEnabled(group, enabled);
             }

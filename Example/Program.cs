@@ -33,7 +33,6 @@ foreach (var method in types.SelectMany(type => type.GetMethods(BindingFlags.Sta
 {
     method.Invoke(null, null);
 }
-var started = new List<GameObject>();
 var added = new List<GameObject>();
 var userService = new UserService();
 for (var i = 0; i < args.Length && !quit; i++)
@@ -62,11 +61,7 @@ for (var i = 0; i < args.Length && !quit; i++)
         var gameObject = new GameObject(args[++i]);
         gameObject.AddComponent(componentType);
         added.Add(gameObject);
-        foreach (var newObject in added.Except(started).ToList())
-        {
-            newObject.SendMessage("Start");
-            started.Add(newObject);
-        }
+        gameObject.SendMessage("Start");
         added.ForEach(each => each.SendMessage("Update"));
         Console.WriteLine($"Added {args[i]} in {SceneManager.GetActiveScene().name}; ran a frame");
     }

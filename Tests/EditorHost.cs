@@ -38,7 +38,7 @@ static class EditorHost
 
     public static void SetVuforiaEnabled(bool enabled)
     {
-        foreach (var group in new[] { BuildTargetGroup.Android, BuildTargetGroup.iOS, BuildTargetGroup.WSA })
+        foreach (var group in VuforiaUtilities.GetVuforiaSupportedBuildTargetGroups())
         {
             PlayerSettings.SetPlatformVuforiaEnabled(group, enabled);
         }

@@ -60,12 +60,16 @@ public class EditorTests
         Assert.Equal(shape, importer.textureShape);
     }
 
+    /// <summary>The callback Unity makes after an import, on an AssetPostprocessor.</summary>
+    private static void PostprocessAllAssets(Type postprocessor) =>
+        postprocessor.GetMethod("OnPostprocessAllAssets", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+            .Invoke(null, new object[] { new string[0], new string[0], new string[0], new string[0] });
+
     [Fact]
     public void AnImportReadsTheDatabases()
     {
         EditorHost.Project("Assets/StreamingAssets/Vuforia/Astronaut.xml");
-        EditorHost.Capture(() => typeof(AssetPostProcessTaskRunner).GetMethod("OnPostprocessAllAssets", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
-            .Invoke(null, new object[] { new string[0], new string[0], new string[0], new string[0] }));
+        EditorHost.Capture(() => PostprocessAllAssets(typeof(AssetPostProcessTaskRunner)));
         Assert.True(ConfigDataManager.Instance.ConfigDataExists("Astronaut"));
     }
 
@@ -75,8 +79,7 @@ public class EditorTests
     public void AStoredCreationCallbackRunsAfterTheNextImport()
     {
         PostImportGameObjectCreator.SetCallback(new GameObjectCreationCallback(CreateAfterImport));
-        var log = EditorHost.Capture(() => typeof(PostImportGameObjectCreator).GetMethod("OnPostprocessAllAssets", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
-            .Invoke(null, new object[] { new string[0], new string[0], new string[0], new string[0] }));
+        var log = EditorHost.Capture(() => PostprocessAllAssets(typeof(PostImportGameObjectCreator)));
         Assert.Contains("Created Created after import", log);
         Assert.NotNull(GameObject.Find("Created after import"));
     }

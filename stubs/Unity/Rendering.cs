@@ -171,8 +171,6 @@ namespace UnityEngine
         public TextureWrapMode wrapMode { get; set; }
         public FilterMode filterMode { get; set; }
         public int anisoLevel { get; set; }
-
-        public IntPtr GetNativeTexturePtr() => IntPtr.Zero;
     }
 
     public class Texture2D : Texture
@@ -185,10 +183,6 @@ namespace UnityEngine
 
         public static Texture2D CreateExternalTexture(int width, int height, TextureFormat format, bool mipChain, bool linear, IntPtr nativeTex) =>
             new Texture2D(width, height, format, mipChain, linear);
-
-        public void UpdateExternalTexture(IntPtr nativeTex)
-        {
-        }
 
         public void LoadRawTextureData(IntPtr data, int size)
         {
@@ -331,11 +325,6 @@ namespace UnityEngine
     public class GUIContent
     {
         public GUIContent(string text = "", string tooltip = "")
-        {
-            this.text = text;
-        }
-
-        public GUIContent(string text, Texture image)
         {
             this.text = text;
         }

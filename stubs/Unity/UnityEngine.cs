@@ -374,11 +374,6 @@ namespace UnityEngine
     {
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class HideInInspector : Attribute
-    {
-    }
-
     public sealed class WaitForSeconds
     {
         public WaitForSeconds(float seconds)
@@ -611,8 +606,6 @@ namespace UnityEngine
         public static Vector3 Cross(Vector3 a, Vector3 b) =>
             new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 
-        public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-
         /// <summary>The angle in degrees between the two directions.</summary>
         public static float Angle(Vector3 from, Vector3 to)
         {
@@ -664,9 +657,6 @@ namespace UnityEngine
                 return new Vector3((ex * deg + 360) % 360, (ey * deg + 360) % 360, (ez * deg + 360) % 360);
             }
         }
-
-        public static Quaternion Euler(float ex, float ey, float ez) =>
-            AngleAxis(ey, Vector3.up) * AngleAxis(ex, Vector3.right) * AngleAxis(ez, Vector3.forward);
 
         /// <summary>The rotation whose forward (z) axis is <paramref name="forward"/> and whose up (y) axis leans to <paramref name="upwards"/>.</summary>
         public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)

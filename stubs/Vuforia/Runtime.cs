@@ -15,7 +15,7 @@ namespace Vuforia
     {
         /// <summary>The player setting "Vuforia Augmented Reality Supported", on any platform Vuforia supports.</summary>
         public static bool IsVuforiaEnabled() =>
-            new[] { BuildTargetGroup.Android, BuildTargetGroup.iOS, BuildTargetGroup.WSA }.Any(PlayerSettings.GetPlatformVuforiaEnabled);
+            EditorClasses.VuforiaUtilities.GetVuforiaSupportedBuildTargetGroups().Any(PlayerSettings.GetPlatformVuforiaEnabled);
 
         public static bool IsPlayMode() => Application.isEditor && Application.isPlaying;
 
@@ -474,7 +474,6 @@ namespace Vuforia
             public int width;
             public int height;
             public int format;
-            public float frameRate;
         }
 
         public static CameraDevice Instance { get; } = new CameraDevice();
@@ -988,25 +987,25 @@ namespace Vuforia
     /// <summary>The editor services that play mode uses; the host keeps its settings and time.</summary>
     internal class PlayModeEditorUtility
     {
-        public static PlayModeEditorUtility Instance { get; set; } = new PlayModeEditorUtility();
+        public static PlayModeEditorUtility Instance { get; } = new PlayModeEditorUtility();
 
-        public virtual int GetEditorPrefsInt(string key) => 0;
+        public int GetEditorPrefsInt(string key) => 0;
 
-        public virtual float GetEditorPrefsFloat(string key) => 0;
+        public float GetEditorPrefsFloat(string key) => 0;
 
-        public virtual double GetTimeSinceEditorStartUp() => Time.realtimeSinceStartup;
+        public double GetTimeSinceEditorStartUp() => Time.realtimeSinceStartup;
 
-        public virtual Camera GetCurrentSceneCamera() => null;
+        public Camera GetCurrentSceneCamera() => null;
 
-        public virtual void EnsureCoroutineExecutionInEditor()
+        public void EnsureCoroutineExecutionInEditor()
         {
         }
 
-        public virtual GameObject LoadPrefab(string path) => null;
+        public GameObject LoadPrefab(string path) => null;
 
-        public virtual layerErrorMessage InsertNewLayerAt(int layerId, string layerName) => layerErrorMessage.MAXIMUM_LAYER_NUMBER_REACHED;
+        public layerErrorMessage InsertNewLayerAt(int layerId, string layerName) => layerErrorMessage.MAXIMUM_LAYER_NUMBER_REACHED;
 
-        public virtual void CopyAndPasteComponentToTarget(Component original, GameObject target)
+        public void CopyAndPasteComponentToTarget(Component original, GameObject target)
         {
         }
     }
