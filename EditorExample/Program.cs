@@ -3,7 +3,8 @@
 //   vuforia on|off                  sets the player setting "Vuforia enabled" and tells VuforiaEnabledEventHandler
 //   load                            runs the [InitializeOnLoad] static constructors, then one editor update
 //   inspect <component type>        adds the component to a new GameObject, creates the editor that [CustomEditor]
-//                                   names for it (Awake, OnEnable), runs editor updates for a second, then OnInspectorGUI
+//                                   names for it (Awake, OnEnable), runs editor updates for a second, then OnInspectorGUI,
+//                                   then, as the Scene view does, OnSceneGUI when the editor has one
 //   import <asset path>...          the import callbacks for those assets (a texture gets a TextureImporter)
 //   switch <BuildTarget>            switches the build target, then the platform-change callbacks
 //   build                           the pre-build callbacks
@@ -58,6 +59,7 @@ for (var i = 0; i < args.Length; i++)
             var editor = Editor.CreateEditor(component);
             RunUpdates(TimeSpan.FromSeconds(1));
             editor.OnInspectorGUI();
+            editor.GetType().GetMethod("OnSceneGUI", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(editor, null);
             break;
         case "import":
             var assets = args.Skip(i + 1).TakeWhile(arg => !IsStep(arg)).ToArray();

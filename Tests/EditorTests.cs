@@ -33,6 +33,13 @@ public class EditorTests
     }
 
     [Fact]
+    public void TheModelTargetInspectorOffersTheDefaultDatabaseWhenTheProjectHasNone()
+    {
+        var screen = EditorHost.RunEditorExample("inspect ModelTargetBehaviour");
+        Assert.Contains("Button Import Default Target", screen);
+    }
+
+    [Fact]
     public void AFailedLookupAnswersNoVersion()
     {
         var scheduler = new WorkerToMainScheduler();

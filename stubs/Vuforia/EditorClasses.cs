@@ -361,11 +361,21 @@ namespace Vuforia.EditorClasses
             public string[] guideViewNames;
         }
 
+        /// <summary>The placeholder database Vuforia always holds, with one model target of the same name.</summary>
+        public static ConfigData Empty { get; } = new ConfigData("--- EMPTY ---", new ModelTargetData
+        {
+            name = "--- EMPTY ---", assemblyId = string.Empty, previewImage = string.Empty, guideViewNames = new string[0]
+        });
+
         readonly Dictionary<string, ModelTargetData> mModelTargets = new Dictionary<string, ModelTargetData>();
 
-        public ConfigData(string fullPath)
+        public ConfigData(string fullPath, params ModelTargetData[] modelTargets)
         {
             FullPath = fullPath;
+            foreach (var modelTarget in modelTargets)
+            {
+                mModelTargets[modelTarget.name] = modelTarget;
+            }
         }
 
         public string FullPath { get; }
@@ -383,18 +393,19 @@ namespace Vuforia.EditorClasses
         public void GetModelTarget(string name, out ModelTargetData modelTarget) => mModelTargets.TryGetValue(name, out modelTarget);
     }
 
-    /// <summary>The device databases of the project: the .xml files under the dataset folder.</summary>
+    /// <summary>The device databases of the project: the placeholder and the .xml files under the dataset folder.</summary>
     class ConfigDataManager : IConfigDataManager
     {
         public static ConfigDataManager Instance { get; } = new ConfigDataManager();
 
-        readonly Dictionary<string, ConfigData> mConfigData = new Dictionary<string, ConfigData>();
+        readonly Dictionary<string, ConfigData> mConfigData = new Dictionary<string, ConfigData> { [ConfigData.Empty.FullPath] = ConfigData.Empty };
 
         public int NumConfigDataObjects => mConfigData.Count;
 
         public void DoRead()
         {
             mConfigData.Clear();
+            mConfigData[ConfigData.Empty.FullPath] = ConfigData.Empty;
             var folder = Path.Combine(Application.dataPath, "..", VuforiaUtilities.GlobalVars.DATA_SET_PATH);
             if (Directory.Exists(folder))
             {
