@@ -94,10 +94,10 @@ public class AnchorStageEditor : Editor
     {
         mWasPlaying = EditorApplication.isPlayingOrWillChangePlaymode;
 
+        GameObject.DestroyImmediate(mMidAirReferenceProperty.objectReferenceValue);
         mMidAirReferenceProperty.objectReferenceValue = null;
-        GameObject.Destroy(mMidAirReferenceProperty.objectReferenceValue);
+        GameObject.DestroyImmediate(mPlaneReferenceProperty.objectReferenceValue);
         mPlaneReferenceProperty.objectReferenceValue = null;
-        GameObject.Destroy(mPlaneReferenceProperty.objectReferenceValue);
     }
 
     private static void LockUpAndScale(GameObject go)

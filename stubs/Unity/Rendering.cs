@@ -115,10 +115,6 @@ namespace UnityEngine
     public class Shader : Object
     {
         public static Shader Find(string name) => new Shader { name = name };
-
-        public static void DisableKeyword(string keyword)
-        {
-        }
     }
 
     public class Material : Object

@@ -89,6 +89,8 @@ namespace Vuforia
 
                 arfoundationDriverAnchorsUpdated(arrayPtr, removedAnchorArray.Length, AnchorStatus.REMOVED);
 
+                for (var i = 0; i < removedAnchorArray.Length; i++)
+                    Marshal.DestroyStructure<Anchor>(arrayPtr + (i * structSize));
                 Marshal.FreeHGlobal(arrayPtr);
             }
 
@@ -111,6 +113,8 @@ namespace Vuforia
 
                 arfoundationDriverAnchorsUpdated(arrayPtr, updatedAnchorArray.Length, AnchorStatus.UPDATED);
 
+                for (var i = 0; i < updatedAnchorArray.Length; i++)
+                    Marshal.DestroyStructure<Anchor>(arrayPtr + (i * structSize));
                 Marshal.FreeHGlobal(arrayPtr);
             }
         }

@@ -24,7 +24,10 @@ namespace Vuforia
         ~ARFoundationImageProvider()
         {
             mUnityARFoundationFacade.ARFoundationImageEvent -= CameraImageEvent;
-            mImageBuffer.Dispose();
+            if (mImageBuffer.IsCreated)
+            {
+                mImageBuffer.Dispose();
+            }
         }
 
         public List<CameraMode> GetProfiles()

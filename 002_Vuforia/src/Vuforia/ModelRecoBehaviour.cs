@@ -49,8 +49,8 @@ namespace Vuforia
             var trackerWasActive = false;
             if (mTargetFinder != null)
             {
+                trackerWasActive = objectTracker.IsActive;
                 objectTracker.Stop();
-                trackerWasActive = true;
 
                 // De-initialize target finder:
                 mTargetFinder.Deinit();

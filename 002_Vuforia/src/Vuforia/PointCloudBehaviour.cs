@@ -20,6 +20,7 @@ namespace Vuforia
             Refinement = refineMode;
             contentMaterial = material;
             wrapper = vuforiaWrapper;
+            OcclusionIsOn = occlusionOn;
         }
 
         public override Voxel CreateVoxel(

@@ -88,7 +88,7 @@ namespace Vuforia
             Color32[] color32 = new Color32[vertexCount];
             for (int i = 0; i < colors.Length; i += 3)
             {
-                color32[i / 3] = new Color32(colors[i], colors[i + 1], colors[i + 2], 1);
+                color32[i / 3] = new Color32(colors[i], colors[i + 1], colors[i + 2], 255);
             }
 
             return color32;

@@ -171,7 +171,7 @@ namespace Vuforia
 
             mat.EnableKeyword(keyword);
 
-            sShaderKeywords.Where(k => k != keyword).ForEach(Shader.DisableKeyword);
+            sShaderKeywords.Where(k => k != keyword).ForEach(mat.DisableKeyword);
         }
 
         static Texture2D CreateTexture(int width, int height, TextureFormat textureFormat)

@@ -70,6 +70,11 @@ namespace Vuforia
 
             // Use character's current orientation to setup eucler DOF angles
             mExPitchAngle = transform.rotation.eulerAngles.x;
+            // Euler angles come in [0, 360): an upward tilt is just below 360, so turn it into a negative pitch first
+            if (mExPitchAngle > 180f)
+            {
+                mExPitchAngle -= 360f;
+            }
             mExPitchAngle = Mathf.Clamp(mExPitchAngle, -MAX_HEAD_TILT_UP, MAX_HEAD_TILT_DOWN);
             mExYawAngle = transform.rotation.eulerAngles.y;
         }

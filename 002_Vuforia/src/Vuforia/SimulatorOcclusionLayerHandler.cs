@@ -42,9 +42,13 @@ namespace Vuforia
         /// </summary>
         private static layerErrorMessage IsCreatingVuforiaLayerSuccessful(List<string> alreadyImplementedLayers)
         {
-            //the layers from 0-7 are used by unity by default
+            //the layers from 0-7 are used by unity by default; the user layers may leave gaps, so take the first unnamed one
             const int id = 8;
-            var newLayerId = alreadyImplementedLayers.Count + id;
+            var newLayerId = id;
+            while (LayerMask.LayerToName(newLayerId).Length > 0)
+            {
+                newLayerId++;
+            }
             return PlayModeEditorUtility.Instance.InsertNewLayerAt(newLayerId, VUFORIA_PHYSICAL_LAYER);
         }
 

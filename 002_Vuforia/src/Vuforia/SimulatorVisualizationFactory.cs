@@ -341,7 +341,10 @@ namespace Vuforia
         {
             for (var i = 0; i < childRoot.childCount; i++)
             {
-                childRoot.GetChild(i).GetComponent<MeshRenderer>().enabled = false;
+                if (childRoot.GetChild(i).GetComponent<MeshRenderer>() != null)
+                {
+                    childRoot.GetChild(i).GetComponent<MeshRenderer>().enabled = false;
+                }
             }
         }
     }

@@ -130,6 +130,7 @@ namespace Vuforia
             else
             {
                 DeactivateChildren ();
+                ShowMesh (true);
             }
         }
 

@@ -68,7 +68,8 @@ namespace Vuforia
         {
             while (true)
             {
-                for (int i = visibleVoxels.Count - 1; i >= 0; i--)
+                // ForceReLoad may replace the list while this loop waits for a frame
+                for (int i = visibleVoxels.Count - 1; i >= 0 && i < visibleVoxels.Count; i--)
                 {
                     double timeSinceLastRender = PCRuntimeUtility.GetCurrentTime() - visibleVoxels[i].mLastRenderTime;
                     if (timeSinceLastRender > EXPIRATION_TIME_IN_SECONDS &&
@@ -199,6 +200,17 @@ namespace Vuforia
                 mRootVoxel = null;
             }
             visibleVoxels = new List<Voxel>();
+            foreach (Material material in mLevelMaterials.Values)
+            {
+                if (PCRuntimeUtility.IsEditor())
+                {
+                    DestroyImmediate(material);
+                }
+                else
+                {
+                    Destroy(material);
+                }
+            }
             mLevelMaterials.Clear();
         }
     }

@@ -75,8 +75,9 @@ namespace Vuforia.EditorClasses
             foreach (var kvp in jsonDataPerPath)
             {
                 // Create model subfolder using the path defined by the .glTF
-                var path = kvp.Key.Substring(0, kvp.Key.LastIndexOfAny(new[] { '/', '\\' }));
-                var modelFolder = $"{modelsRoot}/{path}";
+                // (a .glTF at the archive's root goes to the model root folder itself)
+                var path = kvp.Key.Substring(0, Math.Max(0, kvp.Key.LastIndexOfAny(new[] { '/', '\\' })));
+                var modelFolder = path.Length > 0 ? $"{modelsRoot}/{path}" : modelsRoot;
                 if(!AssetDatabase.IsValidFolder(modelFolder))
                 {
                     AssetDatabase.CreateFolder(modelsRoot, path);
@@ -129,6 +130,13 @@ namespace Vuforia.EditorClasses
 
         static byte[] ReadZipEntry(ZipEntry entry, ZipInputStream zipStream)
         {
+            // A streamed entry's size may stand only in the descriptor after its data: read it to its end
+            if (entry.Size < 0)
+            {
+                var data = new MemoryStream();
+                zipStream.CopyTo(data);
+                return data.ToArray();
+            }
             byte[] value = new byte[entry.Size];
             int totalRead = 0;
             int read;

@@ -92,7 +92,7 @@ namespace Vuforia.EditorClasses
                                         if (insideReader.Name == PART_ELEMENT)
                                         {
                                             var partName = insideReader.GetAttribute(NAME_ATTRIBUTE);
-                                            if (partName != null)
+                                            if (partName != null && objectTargetsLookup.ContainsKey(partName))
                                             {
                                                 modelPartIndex = objectTargetsLookup[partName];
                                                 var modelPart = modelTargetData[modelPartIndex];

@@ -78,7 +78,7 @@ namespace Vuforia.EditorClasses
                     targetRelativePath
                 );
                 string assetDatabasePath = Path.Combine(
-                    Path.Combine(dataSetPath, mtConfig.assemblyId),
+                    Path.Combine(dataSetPath, mtConfig.assemblyId ?? ""),
                     mtConfig.name + "_" + serializedObject.SelectedGuideView + "_preview.jpg"
                 );
 
@@ -97,7 +97,7 @@ namespace Vuforia.EditorClasses
                     }
                     else
                     {
-                        dataSetPath = dataSetPath + mtConfig.targetID + "_preview.jpg";
+                        dataSetPath = Path.Combine(dataSetPath, mtConfig.targetID + "_preview.jpg");
                     }
 
                     previewImage = (Texture2D)AssetDatabase.LoadAssetAtPath(dataSetPath, typeof(Texture2D));
