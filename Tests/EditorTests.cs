@@ -40,6 +40,41 @@ public class EditorTests
     }
 
     [Fact]
+    public void EnteringPlayModeRemovesTheAnchorStagesReferenceObjects()
+    {
+        var stage = new GameObject("Stage").AddComponent<AnchorStageBehaviour>();
+        Application.isPlaying = true; // so the editor's Awake makes no references from Vuforia's prefabs, which aren't here
+        var editor = Editor.CreateEditor(stage);
+        Application.isPlaying = false;
+        var reference = new GameObject("MidAirReference");
+        editor.serializedObject.FindProperty("mMidAirReference").objectReferenceValue = reference;
+        EditorApplication.isPlayingOrWillChangePlaymode = true;
+        EditorHost.Capture(editor.OnInspectorGUI);
+        EditorApplication.isPlayingOrWillChangePlaymode = false;
+        Assert.True(reference == null);
+    }
+
+    [Fact]
+    public void TheEditorConfigurationSkipsAnAssemblyPartThatIsNoTargetOfTheDatabase()
+    {
+        var configuration = Path.Combine(EditorHost.Project(), "configuration.xml");
+        File.WriteAllText(configuration, "<QCARConfig><ModelTarget name=\"Car\" targetId=\"1\" bbox=\"0 0 0 1 1 1\"/>"
+            + "<Assembly assemblyId=\"Kit\"><Part name=\"Wheel\"/><Part name=\"Car\"/></Assembly></QCARConfig>");
+        var targets = new[] { new ConfigData.ModelTargetData { name = "Car" } };
+        ModelEditorConfigurationReader.Read(configuration, targets);
+        Assert.Equal("Kit", targets[0].assemblyId);
+    }
+
+    [Fact]
+    public void ThePreviewOfAModelTargetWithoutAssemblyIsLookedUp()
+    {
+        var target = new GameObject().AddComponent<ModelTargetBehaviour>();
+        target.DataSetPath = "Vuforia/Astronaut.xml";
+        Assert.Null(Record.Exception(() => ModelTargetEditor.UpdatePreviewImage(new SerializedModelTarget(new SerializedObject(target)),
+            new ConfigData.ModelTargetData { name = "Astronaut", previewImage = "Astronaut.jpg" })));
+    }
+
+    [Fact]
     public void AFailedLookupAnswersNoVersion()
     {
         var scheduler = new WorkerToMainScheduler();

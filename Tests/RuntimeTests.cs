@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.Rendering;
 using Vuforia;
@@ -78,6 +80,48 @@ public class RuntimeTests
         tree.SendMessage("OnRenderObject");
         voxel.OnWillRenderObject();
         Assert.Equal(children, voxel.transform.childCount);
+    }
+
+    [Fact]
+    public void AReloadWhileTheVisibilityCheckWaitsForAFrameLetsTheCheckGoOn()
+    {
+        var tree = new GameObject("MeshSetRoot").AddComponent<MeshSetBehaviour>();
+        var voxel = new GameObject("Voxel").AddComponent<MeshVoxel>();
+        for (var i = 0; i <= 100; i++)
+        {
+            tree.ContentLoaded(voxel);
+        }
+        // Unity resumes the coroutine frame by frame; here the test does, with a reload in between.
+        var check = (IEnumerator)typeof(VoxelTree).GetMethod("CheckVisibility", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, null);
+        check.MoveNext();
+        tree.ForceReLoad();
+        check.MoveNext();
+        Assert.IsType<WaitForSeconds>(check.Current);
+    }
+
+    [Fact]
+    public void TheSimulatorKeepsTheUpwardTiltOfItsCamera()
+    {
+        var simulator = new GameObject("Simulator");
+        simulator.transform.rotation = Quaternion.AngleAxis(-10, Vector3.right);
+        var forward = simulator.transform.forward;
+        simulator.AddComponent<SimulatorController>().SetupValues();
+        simulator.SendMessage("Update");
+        Assert.Equal(forward, simulator.transform.forward);
+    }
+
+    [Fact]
+    public void AMultiTargetsChildTargetWithoutRendererIsSimulatedToo()
+    {
+        var multiTarget = new GameObject("MultiTarget");
+        var childTargets = Child(multiTarget, "ChildTargets");
+        var front = Child(childTargets, "Front");
+        front.AddComponent<MeshRenderer>();
+        Child(childTargets, "Anchor");
+        var simulated = SimulatorVisualizationFactory.CreateMultiTargetSimulationRepresentation(
+            multiTarget.AddComponent<MultiTargetBehaviour>(), SimulatedVisibilty.AnyAngle);
+        Assert.False(front.GetComponent<MeshRenderer>().enabled);
+        Assert.Equal(2, simulated.GetSimulatedObjectTransform().GetChild(0).childCount);
     }
 
     [Theory]
