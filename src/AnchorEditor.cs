@@ -10,7 +10,7 @@ public class AnchorEditor : Editor
     readonly NewVersionDrawer mNewVersionDrawer = new NewVersionDrawer();
     SerializedProperty mPlaneReferenceProperty;
     SerializedProperty mMidAirReferenceProperty;
-    SerializedProperty mSelectectedStageTypeProperty;
+    SerializedProperty mSelectedStageTypeProperty;
     bool mWasPlaying;
 
     bool IsTargetInScene
@@ -22,13 +22,13 @@ public class AnchorEditor : Editor
     {
         mPlaneReferenceProperty = serializedObject.FindProperty("mPlaneReference");
         mMidAirReferenceProperty = serializedObject.FindProperty("mMidAirReference");
-        mSelectectedStageTypeProperty = serializedObject.FindProperty("mSelectedStageType");
+        mSelectedStageTypeProperty = serializedObject.FindProperty("mSelectedStageType");
 
         if (!Application.isPlaying && IsTargetInScene)
         {
             SetupReferenceGameObject(mPlaneReferenceProperty, "GroundPlaneReference.prefab");
             SetupReferenceGameObject(mMidAirReferenceProperty, "MidAirReference.prefab");
-            UpdateStageReference(mSelectectedStageTypeProperty.enumValue<StageType>());
+            UpdateStageReference(mSelectedStageTypeProperty.enumValue<StageType>());
         }
         
         mNewVersionDrawer.LookupVersion();
@@ -48,20 +48,20 @@ public class AnchorEditor : Editor
         EditorGUILayout.BeginHorizontal();
 
         EditorGUILayout.PrefixLabel(new GUIContent("Stage Type", "The type of reference to be displayed."));
-        StageType novelSelectedStageType =
-            (StageType)EditorGUILayout.EnumPopup(mSelectectedStageTypeProperty.enumValue<StageType>());
+        StageType newSelectedStageType =
+            (StageType)EditorGUILayout.EnumPopup(mSelectedStageTypeProperty.enumValue<StageType>());
 
         EditorGUILayout.EndHorizontal();
         if (EditorGUI.EndChangeCheck())
         {
             using (serializedObject.Edit())
             {
-                mSelectectedStageTypeProperty.enumValueIndex = (int)novelSelectedStageType;
+                mSelectedStageTypeProperty.enumValueIndex = (int)newSelectedStageType;
             }
 
             if (IsTargetInScene)
             {
-                UpdateStageReference(novelSelectedStageType);
+                UpdateStageReference(newSelectedStageType);
             }
         }
     }

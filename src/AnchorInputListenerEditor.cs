@@ -12,7 +12,6 @@ public class AnchorInputListenerEditor : Editor
     
     void OnEnable()
     {
-        var anchorInputListenerBehaviour = (AnchorInputListenerBehaviour)target;
         mInputReceivedEvent = serializedObject.FindProperty("OnInputReceivedEvent");
         mDisplayAdvanced = serializedObject.FindProperty("mDisplayAdvanced");
         mNewVersionDrawer.LookupVersion();

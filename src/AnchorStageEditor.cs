@@ -9,7 +9,7 @@ public class AnchorStageEditor : Editor
 {
     private SerializedProperty mPlaneReferenceProperty;
     private SerializedProperty mMidAirReferenceProperty;
-    private SerializedProperty mSelectectedStageTypeProperty;
+    private SerializedProperty mSelectedStageTypeProperty;
 
     private bool mWasPlaying = false;
 
@@ -25,13 +25,13 @@ public class AnchorStageEditor : Editor
     {
         mPlaneReferenceProperty = serializedObject.FindProperty("mPlaneReference");
         mMidAirReferenceProperty = serializedObject.FindProperty("mMidAirReference");
-        mSelectectedStageTypeProperty = serializedObject.FindProperty("mSelectedStageType");
+        mSelectedStageTypeProperty = serializedObject.FindProperty("mSelectedStageType");
 
         if (!Application.isPlaying && IsTargetInScene)
         {
             SetupReferenceGameObject(mPlaneReferenceProperty, "GroundPlaneReference.prefab");
             SetupReferenceGameObject(mMidAirReferenceProperty, "MidAirReference.prefab");
-            UpdateStageReference(mSelectectedStageTypeProperty.enumValue<StageType>());
+            UpdateStageReference(mSelectedStageTypeProperty.enumValue<StageType>());
         }
     }
 
@@ -46,14 +46,14 @@ public class AnchorStageEditor : Editor
 
         EditorGUILayout.BeginHorizontal();
         EditorGUILayout.PrefixLabel(new GUIContent("Stage Type", "The type of reference to be displayed."));
-        StageType newSelection = (StageType)EditorGUILayout.EnumPopup(mSelectectedStageTypeProperty.enumValue<StageType>());
+        StageType newSelection = (StageType)EditorGUILayout.EnumPopup(mSelectedStageTypeProperty.enumValue<StageType>());
         EditorGUILayout.EndHorizontal();
 
         if (EditorGUI.EndChangeCheck())
         {
             using (serializedObject.Edit())
             {
-                mSelectectedStageTypeProperty.enumValueIndex = (int)newSelection;
+                mSelectedStageTypeProperty.enumValueIndex = (int)newSelection;
             }
 
             if (IsTargetInScene)

@@ -14,7 +14,6 @@ public class ContentPositioningEditor : Editor
 
     void OnEnable()
     {
-        var contentPositioningBehaviour = (ContentPositioningBehaviour)target;
         mAnchorStage = serializedObject.FindProperty("AnchorStage");
         mDuplicateStage = serializedObject.FindProperty("DuplicateStage");
         mOnContentPlacedEvent = serializedObject.FindProperty("OnContentPlaced");

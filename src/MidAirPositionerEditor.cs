@@ -14,7 +14,6 @@ public class MidAirPositionerEditor : Editor
 
     void OnEnable()
     {
-        var midAirPositionerBehaviour = (MidAirPositionerBehaviour)target;
         mMidAirIndicator = serializedObject.FindProperty("MidAirIndicator");
         mDistanceToCamera = serializedObject.FindProperty("DistanceToCamera");
         mAnchorPositionConfirmed = serializedObject.FindProperty("OnAnchorPositionConfirmed");
