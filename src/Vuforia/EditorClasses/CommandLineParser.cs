@@ -10,9 +10,9 @@ namespace Vuforia.EditorClasses
     {
         public static bool ParseBool(string parameter)
         {
-            var or = Parse(parameter);
+            var value = Parse(parameter);
 
-            return or != null && or.ToLower() != "false";
+            return value != null && value.ToLower() != "false";
         }
         
         public static string Parse(string parameter)

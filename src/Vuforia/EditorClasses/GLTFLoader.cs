@@ -227,10 +227,10 @@ namespace Vuforia.EditorClasses
             mesh.name = GetStringValue(meshNode["name"]) ?? "UnnamedMesh";
             mesh.primitives = new List<GLTFPrimitive>();
             JSONArray primitiveNodes = meshNode["primitives"].ToArray;
-            foreach(JSONNode primivitiveNode in primitiveNodes)
+            foreach(JSONNode primitiveNode in primitiveNodes)
             {
-                JSONNode attributes = primivitiveNode["attributes"];
-                JSONNode indices = primivitiveNode["indices"];
+                JSONNode attributes = primitiveNode["attributes"];
+                JSONNode indices = primitiveNode["indices"];
                 if (attributes != null && indices != null)
                 {
                     GLTFPrimitive primitive = new GLTFPrimitive();
@@ -575,7 +575,7 @@ namespace Vuforia.EditorClasses
             foreach(string meshId in gltfNode.meshes)
             {
                 if (isRoot) {
-                    EditorUtility.DisplayProgressBar("Extracting Geometry", "Extracting geometry from dataset into Assets", (float)numberCompleted/(float)(gltfNode.meshes.Count + gltfNode.children.Count));
+                    EditorUtility.DisplayProgressBar("Extracting Geometry", "Extracting geometry from dataset into Assets", (float)numberCompleted/(gltfNode.meshes.Count + gltfNode.children.Count));
                 }
 
                 GLTFMesh mesh = GetGLTFMesh(meshId);
@@ -606,7 +606,7 @@ namespace Vuforia.EditorClasses
             foreach(string childNodeId in gltfNode.children)
             {
                 if (isRoot) {
-                    EditorUtility.DisplayProgressBar("Extracting Geometry", "Extracting geometry from dataset into Assets", (float)numberCompleted/(float)(gltfNode.meshes.Count + gltfNode.children.Count));
+                    EditorUtility.DisplayProgressBar("Extracting Geometry", "Extracting geometry from dataset into Assets", (float)numberCompleted/(gltfNode.meshes.Count + gltfNode.children.Count));
                 }
                 GLTFNode childNode = GetGLTFNode(childNodeId);
 

@@ -11,11 +11,11 @@ namespace Vuforia.EditorClasses
     {
         readonly string mAuthToken;
         readonly int mTimeoutMilliseconds;
-        readonly string mUfoLicenseRequestUrl;
+        readonly string mRequestUrl;
 
         public HttpCommunication(string url, string authToken, int timeoutMilliseconds = 30000)
         {
-            mUfoLicenseRequestUrl = url;
+            mRequestUrl = url;
             mAuthToken = authToken;
             mTimeoutMilliseconds = timeoutMilliseconds;
         }
@@ -79,9 +79,9 @@ namespace Vuforia.EditorClasses
 
         HttpWebRequest SetupRequest(object requestDto)
         {
-            string sendUfoLicenseRequest = JsonUtility.ToJson(requestDto);
+            string requestJson = JsonUtility.ToJson(requestDto);
 
-            HttpWebRequest httpRequest = (HttpWebRequest)WebRequest.Create(mUfoLicenseRequestUrl);
+            HttpWebRequest httpRequest = (HttpWebRequest)WebRequest.Create(mRequestUrl);
             httpRequest.ContentType = "application/json";
             httpRequest.Method = "POST";
             httpRequest.Headers.Add(HttpRequestHeader.Authorization, mAuthToken);
@@ -89,7 +89,7 @@ namespace Vuforia.EditorClasses
 
             using (var writeStream = new StreamWriter(httpRequest.GetRequestStream()))
             {
-                writeStream.Write(sendUfoLicenseRequest);
+                writeStream.Write(requestJson);
                 writeStream.Flush();
                 writeStream.Close();
             }

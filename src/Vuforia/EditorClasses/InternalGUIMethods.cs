@@ -23,9 +23,7 @@ namespace Vuforia.EditorClasses
 
             object[] arguments = { label, options };
 
-            var val = (bool)linkLabel.Invoke(null, arguments);
-
-            return val;
+            return (bool)linkLabel.Invoke(null, arguments);
         }
     }
 }

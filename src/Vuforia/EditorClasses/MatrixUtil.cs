@@ -37,27 +37,19 @@ namespace Vuforia.EditorClasses
 
         public static Vector3 GetPosition(Matrix4x4 matrix)
         {
-            var tweakedX = matrix.m03;
-            var tweakedY = matrix.m13;
-            var tweakedZ = matrix.m23;
-
-            var position = new Vector3(tweakedX, tweakedY, tweakedZ);
-
-            return position;
+            return new Vector3(matrix.m03, matrix.m13, matrix.m23);
         }
 
         public static Vector3 GetScale(Matrix4x4 matrix)
         {
-            var tweakedScaleX = Mathf.Sqrt(
+            var scaleX = Mathf.Sqrt(
                 (matrix.m00 * matrix.m00) + (matrix.m01 * matrix.m01) + (matrix.m02 * matrix.m02));
-            var tweakedScaleY = Mathf.Sqrt(
+            var scaleY = Mathf.Sqrt(
                 (matrix.m10 * matrix.m10) + (matrix.m11 * matrix.m11) + (matrix.m12 * matrix.m12));
-            var tweakedScaleZ = Mathf.Sqrt(
+            var scaleZ = Mathf.Sqrt(
                 (matrix.m20 * matrix.m20) + (matrix.m21 * matrix.m21) + (matrix.m22 * matrix.m22));
 
-            var scale = new Vector3(tweakedScaleX, tweakedScaleZ, tweakedScaleY);
-
-            return scale;
+            return new Vector3(scaleX, scaleZ, scaleY);
         }
     }
 }

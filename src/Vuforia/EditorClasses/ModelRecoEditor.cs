@@ -67,14 +67,13 @@ namespace Vuforia.EditorClasses
                         var configModelTargetNames = new string[config.NumModelTargets];
                         config.CopyModelTargetNames(configModelTargetNames, 0);
                         float alignXaxis = 0.0f;
-                        foreach(var csId in configModelTargetNames)
+                        foreach(var modelTargetName in configModelTargetNames)
                         {
-                            ConfigData.ModelTargetData cs;
-                            config.GetModelTarget(csId, out cs);
-                            alignXaxis += cs.size.magnitude;
-                            var fullPath = config.FullPath;
-                            var modelTargetGameObject = GameObjectFactory.CreateModelTarget(mDatabase.stringValue, csId);
-                            modelTargetGameObject.name = "ModelTarget_" + csId;
+                            ConfigData.ModelTargetData modelTarget;
+                            config.GetModelTarget(modelTargetName, out modelTarget);
+                            alignXaxis += modelTarget.size.magnitude;
+                            var modelTargetGameObject = GameObjectFactory.CreateModelTarget(mDatabase.stringValue, modelTargetName);
+                            modelTargetGameObject.name = "ModelTarget_" + modelTargetName;
                             modelTargetGameObject.transform.position = Vector3.right * alignXaxis;
                             modelTargetGameObject.SetActive(false);
                         }

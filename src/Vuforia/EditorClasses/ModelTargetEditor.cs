@@ -420,7 +420,7 @@ namespace Vuforia.EditorClasses
                 if (mSerializedObject.PreviewImage)
                 {
                     GUILayoutOption heightOption = GUILayout.MaxHeight(
-                        (int)(512f / ((float)mSerializedObject.PreviewImage.width / (float)mSerializedObject.PreviewImage.height))
+                        (int)(512f / ((float)mSerializedObject.PreviewImage.width / mSerializedObject.PreviewImage.height))
                     );
 
                     GUILayout.Label(mSerializedObject.PreviewImage, GUILayout.ExpandWidth(false), GUILayout.Width(512f), heightOption);
@@ -480,12 +480,12 @@ namespace Vuforia.EditorClasses
 
             if (editingSettings)
             {
-                ModelRecoBehaviour cloudReco = FindObjectOfType<ModelRecoBehaviour>();
+                ModelRecoBehaviour modelReco = FindObjectOfType<ModelRecoBehaviour>();
                 string databaseName = null;
-                if (cloudReco != null)
+                if (modelReco != null)
                 {
                     List<Transform> children = new List<Transform>();
-                    foreach (Transform modelRecoChild in cloudReco.transform)
+                    foreach (Transform modelRecoChild in modelReco.transform)
                     {
                         if (modelRecoChild.gameObject.name.StartsWith("DefaultGuide"))
                         {
@@ -507,7 +507,7 @@ namespace Vuforia.EditorClasses
                         mSerializedObject.GuideViewMaterial3D = new Material(depthContourShader);
                     }
 
-                    databaseName = cloudReco.Database;
+                    databaseName = modelReco.Database;
                     ConfigData configData = ConfigDataManager.Instance.GetConfigData(databaseName);
                     string[] targetNames = new string[configData.NumModelTargets];
                     configData.CopyModelTargetNames(targetNames, 0);
@@ -524,7 +524,7 @@ namespace Vuforia.EditorClasses
                             "DefaultGuide3DModel_"
                         );
 
-                        mtObject.transform.parent = cloudReco.transform;
+                        mtObject.transform.parent = modelReco.transform;
                         mtObject.name = "DefaultGuide3DModel_" + name;
                         mtObject.SetActive(false);
                     }

@@ -13,17 +13,17 @@ namespace Vuforia.EditorClasses
             var messageBuilder = new MessageBuilder();
             var validationSuccess = true;
 
-            if (validateAllTargets || isTarget(BuildTarget.Android))
+            if (validateAllTargets || IsTarget(BuildTarget.Android))
             {
                 validationSuccess &= ValidateAndroidSettings(messageBuilder);
             }
 
-            if (validateAllTargets || isTarget(BuildTarget.iOS))
+            if (validateAllTargets || IsTarget(BuildTarget.iOS))
             {
                 validationSuccess &= ValidateIosSettings(messageBuilder);
             }
 
-            if (validateAllTargets || isTarget(BuildTarget.WSAPlayer))
+            if (validateAllTargets || IsTarget(BuildTarget.WSAPlayer))
             {
                 validationSuccess &= ValidateUWPSettings(messageBuilder);
             }
@@ -36,7 +36,7 @@ namespace Vuforia.EditorClasses
             );
         }
 
-        static bool isTarget(BuildTarget buildTarget)
+        static bool IsTarget(BuildTarget buildTarget)
         {
             return EditorUserBuildSettings.activeBuildTarget == buildTarget;
         }
