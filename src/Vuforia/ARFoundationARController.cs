@@ -70,7 +70,7 @@ namespace Vuforia
             }
         }
 
-        private void OnSceneLoaded(UnityEngine.SceneManagement.Scene arg0, UnityEngine.SceneManagement.LoadSceneMode arg1)
+        private void OnSceneLoaded(UnityEngine.SceneManagement.Scene scene, UnityEngine.SceneManagement.LoadSceneMode mode)
         {
             mIsVuforiaInScene = VuforiaRuntime.AreVuforiaMonoBehavioursInScene();
             if (!mIsVuforiaInScene)
@@ -86,7 +86,7 @@ namespace Vuforia
                 return;
             }
 
-            VuforiaRuntime.Instance.AttachVuforiaToMainCamera(arg0, arg1);
+            VuforiaRuntime.Instance.AttachVuforiaToMainCamera(scene, mode);
 
             mIsARFoundationInScene = UnityARFoundationFacade.Instance.IsARFoundationScene();
             var isUsingARFoundation = IsUsingARFoundation();
@@ -115,10 +115,10 @@ namespace Vuforia
         [RuntimeInitializeOnLoadMethod(RuntimeInitializeLoadType.AfterSceneLoad)]
         public static void RegisterARController()
         {
-            if (!sStaticSafeFlag)
+            if (!sIsRegistered)
             {
                 ARController.Register(Instance);
-                sStaticSafeFlag = true;
+                sIsRegistered = true;
             }
         }
 
@@ -182,8 +182,7 @@ namespace Vuforia
 
         private void SetARFoundationCameraMode(CameraMode profile)
         {
-            IntPtr cameraModePtr = IntPtr.Zero;
-            cameraModePtr =
+            IntPtr cameraModePtr =
                 Marshal.AllocHGlobal(Marshal.SizeOf(typeof(CameraMode)));
             Marshal.StructureToPtr(profile, cameraModePtr, false);
 
@@ -244,7 +243,7 @@ namespace Vuforia
         public const string ARFOUNDATION_DRIVER_NAME = "libARFoundationDriver.so";
 
         private const string DRIVER_DLL = "ARFoundationDriver";
-        static bool sStaticSafeFlag = false;
+        static bool sIsRegistered = false;
 
         bool mTryInject;
 

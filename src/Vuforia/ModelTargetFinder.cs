@@ -62,8 +62,6 @@ namespace Vuforia
 
         protected override void DeleteObsoleteTargets(List<int> newTargetIds)
         {
-            var stateManager = TrackerManager.Instance.GetStateManager();
-
             foreach (var target in mTargets.Values.ToArray())
             {
                 if (target is ModelTarget && !newTargetIds.Contains(target.ID))

@@ -187,9 +187,9 @@ namespace Vuforia
             mNativeTextureCreationCallback = onTextureCreated;
         }
 
-        void OnNativeTextureCreated(int textureWidth, int imageHeight, IntPtr nativeTexturePtr)
+        void OnNativeTextureCreated(int width, int height, IntPtr nativeTexturePtr)
         {
-            var tex = CreateUnityTexture(textureWidth, imageHeight, nativeTexturePtr);
+            var tex = CreateUnityTexture(width, height, nativeTexturePtr);
             SetUnityTextureForMaterial(tex);
             SetNativeExternalTexture(tex);
             ScheduleBgPlaneUpdates();

@@ -19,14 +19,14 @@ namespace Vuforia
             mRefreshActiveTrackables = true;
         }
 
-        internal void UpdateTrackableStates(Camera ArCam, bool deviceTrackerOn)
+        internal void UpdateTrackableStates(Camera arCamera, bool deviceTrackerOn)
         {
             RemoveNullEntries();
 
             foreach (var kvp in mAllTrackables)
             {
                 if (kvp.Key != null && kvp.Value.enabled &&
-                    kvp.Key.Detectable(ArCam, ArCam.transform.position, mViewDistance))
+                    kvp.Key.Detectable(arCamera, arCamera.transform.position, mViewDistance))
                 {
                     kvp.Value.OnTrackerUpdate(TrackableBehaviour.Status.TRACKED,
                         TrackableBehaviour.StatusInfo.NORMAL);

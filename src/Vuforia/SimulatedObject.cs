@@ -8,9 +8,9 @@ namespace Vuforia
         SimulatedVisibilty mVisibilityAngle;
         GameObject mSimulatedObject;
 
-        internal SimulatedObject(GameObject simObj, SimulatedVisibilty visiblity)
+        internal SimulatedObject(GameObject simObj, SimulatedVisibilty visibility)
         {
-            mVisibilityAngle = visiblity;
+            mVisibilityAngle = visibility;
             mSimulatedObject = simObj;
         }
 

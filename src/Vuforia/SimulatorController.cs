@@ -142,12 +142,12 @@ namespace Vuforia
         private void DoTurn()
         {
             // Check the delta of prev turn to current frame. Used to allow turning behaviour feel consistent.
-            var MouseMove = new Vector3((Input.mousePosition.x - mPreviousMouseInput.x) / Screen.width, (Input.mousePosition.y - mPreviousMouseInput.y) / Screen.height, 0);
+            var mouseMove = new Vector3((Input.mousePosition.x - mPreviousMouseInput.x) / Screen.width, (Input.mousePosition.y - mPreviousMouseInput.y) / Screen.height, 0);
 
             // Apply this value to yaw and pitch angles. We are reducing turning speed (90f) from a full 180, 
             // and multiplying it by 100 units.
-            mExYawAngle += (HORIZONTAL_TURN_SPEED * TURN_SPEED_MULTIPLIER) * Time.deltaTime * MouseMove.x;
-            mExPitchAngle += -(VERTICAL_TURN_SPEED * TURN_SPEED_MULTIPLIER) * Time.deltaTime * MouseMove.y;
+            mExYawAngle += (HORIZONTAL_TURN_SPEED * TURN_SPEED_MULTIPLIER) * Time.deltaTime * mouseMove.x;
+            mExPitchAngle += -(VERTICAL_TURN_SPEED * TURN_SPEED_MULTIPLIER) * Time.deltaTime * mouseMove.y;
 
             // Applying limits to the TiltX, as this is used for the rotational UP/DOWN movement.
             mExPitchAngle = Mathf.Clamp(mExPitchAngle, -MAX_HEAD_TILT_UP, MAX_HEAD_TILT_DOWN);

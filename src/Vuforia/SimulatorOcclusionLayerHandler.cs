@@ -43,8 +43,8 @@ namespace Vuforia
         private static layerErrorMessage IsCreatingVuforiaLayerSuccessful(List<string> alreadyImplementedLayers)
         {
             //the layers from 0-7 are used by unity by default; the user layers may leave gaps, so take the first unnamed one
-            const int id = 8;
-            var newLayerId = id;
+            const int firstUserLayer = 8;
+            var newLayerId = firstUserLayer;
             while (LayerMask.LayerToName(newLayerId).Length > 0)
             {
                 newLayerId++;

@@ -82,8 +82,7 @@ namespace Vuforia
                 simulatedOcclusionModel.transform.SetParent(simulatedPointCloud.transform);
             }
 
-            var simulatedObject = new SimulatedObject(simulatedPointCloud, visibility);
-            return simulatedObject;
+            return new SimulatedObject(simulatedPointCloud, visibility);
         }
 
         internal static SimulatedObject CreateCylinderTargetSimulationRepresentation(
@@ -132,9 +131,7 @@ namespace Vuforia
             SetCollider(newGameObject);
             SetSimulatedObjectTransform(newGameObject, originalGameObject);
 
-            var simulatedObject = new SimulatedObject(newGameObject, visibility);
-
-            return simulatedObject;
+            return new SimulatedObject(newGameObject, visibility);
         }
 
         internal static SimulatedObject CreateVuMarkSimulationRepresentation(VuMarkBehaviour vumarkTarget,

@@ -81,7 +81,7 @@ namespace Vuforia
                     continue;
                 }
 
-                var simTranform = kvp.Key.GetSimulatedObjectTransform();
+                var simTransform = kvp.Key.GetSimulatedObjectTransform();
 
                 trackableArray[index] = new TrackerData.TrackableResultData
                 {
@@ -91,8 +91,8 @@ namespace Vuforia
                     pose =
                         new TrackerData.PoseData
                         {
-                            orientation = simTranform.rotation * RotationAdjustForTrackable(kvp.Value),
-                            position = simTranform.position
+                            orientation = simTransform.rotation * RotationAdjustForTrackable(kvp.Value),
+                            position = simTransform.position
                         }
                 };
                 index++;

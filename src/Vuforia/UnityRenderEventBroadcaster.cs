@@ -53,12 +53,12 @@ namespace Vuforia
             mRenderPipeline.BeginCameraRendering += BeginCameraRendering;
         }
 
-        void BeginFrameRendering(Camera[] obj)
+        void BeginFrameRendering(Camera[] cameras)
         {
             OnPreRender();
         }
 
-        void BeginCameraRendering(Camera obj)
+        void BeginCameraRendering(Camera camera)
         {
             OnPostRender();
         }

@@ -43,14 +43,14 @@ namespace Vuforia
             mNewObjectPool.Add(simObject, trackable);
         }
 
-        internal void UpdateTrackableStates(Camera ArCam, bool deviceTrackerOn)
+        internal void UpdateTrackableStates(Camera arCamera, bool deviceTrackerOn)
         {
             RemoveNullEntries();
 
             foreach (var kvp in mAllTrackables)
             {
                 if (kvp.Key != null && kvp.Value.enabled &&
-                    kvp.Key.Detectable(ArCam, ArCam.transform.position, mViewDistance))
+                    kvp.Key.Detectable(arCamera, arCamera.transform.position, mViewDistance))
                 {
                     kvp.Value.OnTrackerUpdate(TrackableBehaviour.Status.TRACKED,
                         TrackableBehaviour.StatusInfo.NORMAL);
@@ -159,7 +159,7 @@ namespace Vuforia
                     continue;
                 }
 
-                var simTranform = kvp.Key.GetSimulatedObjectTransform();
+                var simTransform = kvp.Key.GetSimulatedObjectTransform();
                 resultDataArray[index] = new TrackerData.VuMarkTargetResultData
                 {
                     resultID = -1,
@@ -167,9 +167,9 @@ namespace Vuforia
                     status = kvp.Value.CurrentStatus,
                     pose = new TrackerData.PoseData
                     {
-                        orientation = simTranform.rotation *
+                        orientation = simTransform.rotation *
                                       Quaternion.AngleAxis(-90f, Vector3.left),
-                        position = simTranform.position
+                        position = simTransform.position
                     }
                 };
                 index++;
