@@ -24,7 +24,7 @@ namespace PRIDALIN
         /// <param name="completion">Completion handler to use for reponse</param>
         public void GetProduct(MonoBehaviour mono, string uid, LocationInfo gpsData, string identifier, TTLockType lockType, Action completion)
         {
-            var URL = Endpoint.Product(identifier);
+            var url = Endpoint.Product(identifier);
             UnityEngine.Debug.Log("TTSDKPRoductService - GetProduct - identifier: " + identifier + " lockType: " + lockType);
             var requestHeaders = new Dictionary<string, string>();
              
@@ -43,8 +43,7 @@ namespace PRIDALIN
             }
 
             //TS
-            var timeNow = DateTime.UtcNow;
-            var timestamp = timeNow - new System.DateTime(1970, 1, 1, 0, 0, 0);
+            var timestamp = DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0);
             var tsInteger = (int)timestamp.TotalSeconds;
             requestHeaders.Add(HeaderKeys.userTS, tsInteger.ToString());
 
@@ -62,7 +61,7 @@ namespace PRIDALIN
 
             var body = new Dictionary<string, object>();
             mono.StartCoroutine(
-                    networkService.PerformAuthorizedSignedRequest(mono, URL, uid,
+                    networkService.PerformAuthorizedSignedRequest(mono, url, uid,
                         body,
                         requestHeaders,
                         json => HandleProduct(json, completion), TTMethod.GET, false));
